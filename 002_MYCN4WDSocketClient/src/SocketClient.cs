@@ -1,0 +1,136 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.IO;
+
+using MyCareNet.Client.MYCN4WD.Model.Assurabilité;
+using MyCareNet.Client.MYCN4WD.Model.Echo;
+using MyCareNet.Client.MYCN4WD.Model.Documents;
+using MyCareNet.Client.MYCN4WD.Model.Facturation;
+using MyCareNet.Client.MYCN4WD.Model.Téléchargement;
+using MyCareNet.Client.MYCN4WD.Model.Historique;
+using System.Diagnostics;
+using System.Reflection;
+
+
+namespace MYCN4WD_SocketClient {
+    public static class SocketClient {
+
+        public static T Deserialize<T>(this byte[] toDeserialize) {
+
+            MemoryStream memStream = new MemoryStream(toDeserialize);
+            BinaryFormatter binForm = new BinaryFormatter();
+
+            return (T)binForm.Deserialize(memStream);
+        }
+
+        public static byte[] Serialize<T>(this T toSerialize) {
+
+            MemoryStream memStream = new MemoryStream();
+            BinaryFormatter binForm = new BinaryFormatter();
+            binForm.Serialize(memStream, toSerialize);
+            byte[] resultBytes = memStream.ToArray();
+
+            return resultBytes;
+        }
+
+        /* SEND TO SERVER MAIN FONCTION */
+        public static byte[] sendToServer(String[] fctArgs) {
+
+            // Connect to a remote device.
+            IPAddress ipAddress = IPAddress.Parse("127.0.0.1");
+            IPEndPoint remoteEP = new IPEndPoint(ipAddress, 11000);
+
+            // Create a TCP/IP  socket.
+            Socket sender = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+
+            // Connect the socket to the remote endpoint. Catch any errors.
+            try {
+                sender.Connect(remoteEP);
+
+                Console.WriteLine(" >> MYCN4WD Server Started !");
+
+            } catch (Exception e) {
+
+                // If connection refuse (or other exception raised up) --> drop Execption & Client disconnected ...
+                Console.WriteLine(e.ToString());
+                Console.WriteLine(" >> MYCN4WD Client disconnected ...");
+                return new byte[0];
+            }
+
+            // Encode the data string into a byte array.
+            Console.WriteLine(" >> Sending stream to MYCN4WD Server ...");
+            byte[] msg = fctArgs.Serialize();
+
+
+            // Send the data through the socket.
+            int bytesSent = sender.Send(msg);
+
+            Console.WriteLine(" >> Stream sended to MYCN4WD Server");
+
+            // Data buffer for incoming data.
+            byte[] bytes = new byte[4096000];
+
+            /* Receive the response from the remote device */
+            Console.WriteLine(" >> Waiting response stream from MYCN4WD Server ...");
+            int bytesRec = sender.Receive(bytes);
+            Console.WriteLine(" >> Response stream received from MYCN4WD Server !");
+
+            return bytes;
+
+        }
+
+        public static Process serverProcess = null;
+
+        public static void checkServer() {
+
+            // try to send a 'ping' to see if server awake and quit if care
+            String[] toSend = { "ping" };
+            byte[] result = sendToServer(toSend);
+
+            // if response is 'pong', catch it (else nothing)
+            String response = "";
+            if (result.Length > 0) {
+
+                response = result.Deserialize<String>();
+
+            }
+
+            // If pong, nothing to do, else awake server side
+            if (response != "pong") {
+
+                // Get the current assembly location, to get output path of this proj
+                string directoryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+
+                var processInfo = new ProcessStartInfo();
+                processInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                processInfo.FileName = directoryPath + "/MYCN4WD_SocketServer.exe";
+
+                serverProcess = new Process();
+                serverProcess.StartInfo = processInfo;
+                serverProcess.Start();
+
+                // start event (stop the socket server)
+                AppDomain.CurrentDomain.ProcessExit += new EventHandler(OnProcessExit);
+
+            }
+
+        }
+
+        static void OnProcessExit(object sender, EventArgs e) {
+
+            stopServer();
+
+        }
+
+
+        public static void stopServer() {
+
+            serverProcess.Kill();
+
+        }
+
+    } // CLASS
+
+} // NAMESPACE
