@@ -222,4 +222,94 @@ namespace EIDLIBCTRLLib
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(6)]
 		void SetCertificates([MarshalAs(UnmanagedType.Struct), In] object vtCertificates);
 	}
+
+	/// <summary>
+	/// The control's event interface. The control raises no events, so it has no members; the
+	/// Guid is the IID that the event provider asks the connection point container for.
+	/// </summary>
+	[Guid("23271379-5195-4384-98DA-F54960DA8A84"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable), ComImport]
+	public interface _IEIDlibEvents
+	{
+	}
+
+	/// <summary>
+	/// Managed view of the event interface; the runtime hands its hookup to the event provider.
+	/// </summary>
+	[ComEventInterface(typeof(_IEIDlibEvents), typeof(_IEIDlibEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+	public interface _IEIDlibEvents_Event
+	{
+	}
+
+	internal sealed partial class _IEIDlibEvents_EventProvider
+	{
+		/// <summary>
+		/// Unadvises every sink helper still held and releases the connection point; nothing to
+		/// do when Init never ran.
+		/// </summary>
+		public void Finalize()
+		{
+			if (m_ConnectionPoint == null)
+				return;
+			foreach (_IEIDlibEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+				m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+			Marshal.ReleaseComObject(m_ConnectionPoint);
+			m_ConnectionPoint = null;
+		}
+	}
+
+	/// <summary>
+	/// Coclass interface: new EIDlib() creates EIDlibClass. The Guid is that of IEIDlib.
+	/// </summary>
+	[Guid("D5701A16-9D8D-46C6-8E08-B3F1BAE9C4DC"), CoClass(typeof(EIDlibClass)), ComImport]
+	public interface EIDlib : IEIDlib
+	{
+	}
+
+	/// <summary>
+	/// Coclass interface: new RetStatus() creates RetStatusClass. The Guid is that of IRetStatus.
+	/// </summary>
+	[Guid("9B4AD832-6FE8-4826-BFD3-3F278A40F741"), CoClass(typeof(RetStatusClass)), ComImport]
+	public interface RetStatus : IRetStatus
+	{
+	}
+
+	/// <summary>
+	/// Coclass interface: new MapCollection() creates MapCollectionClass. The Guid is that of IMapCollection.
+	/// </summary>
+	[Guid("886B55ED-4245-4FE9-B3B5-1D78B551000B"), CoClass(typeof(MapCollectionClass)), ComImport]
+	public interface MapCollection : IMapCollection
+	{
+	}
+
+	/// <summary>
+	/// Coclass interface: new Certif() creates CertifClass. The Guid is that of ICertif.
+	/// </summary>
+	[Guid("26995400-2928-4E1B-9981-A317D486AC5A"), CoClass(typeof(CertifClass)), ComImport]
+	public interface Certif : ICertif
+	{
+	}
+
+	/// <summary>
+	/// Coclass interface: new CertifCheck() creates CertifCheckClass. The Guid is that of ICertifCheck.
+	/// </summary>
+	[Guid("9233063D-D860-4CAD-AD47-BE48CC62D709"), CoClass(typeof(CertifCheckClass)), ComImport]
+	public interface CertifCheck : ICertifCheck
+	{
+	}
+
+	/// <summary>
+	/// Coclass interface: new Pin() creates PinClass. The Guid is that of IPin.
+	/// </summary>
+	[Guid("B7E86746-2EA7-4237-B523-5BD826A0BAF9"), CoClass(typeof(PinClass)), ComImport]
+	public interface Pin : IPin
+	{
+	}
+
+	/// <summary>
+	/// Coclass interface: new Raw() creates RawClass. The Guid is that of IRaw.
+	/// </summary>
+	[Guid("9D5F1B11-8438-4C4E-9011-070F2E43C758"), CoClass(typeof(RawClass)), ComImport]
+	public interface Raw : IRaw
+	{
+	}
 }
