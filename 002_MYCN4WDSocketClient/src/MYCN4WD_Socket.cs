@@ -1,10 +1,10 @@
 using System;
-using MyCareNet.Client.MYCN4WD.Model.Assurabilité;
-using MyCareNet.Client.MYCN4WD.Model.Echo;
-using MyCareNet.Client.MYCN4WD.Model.Documents;
-using MyCareNet.Client.MYCN4WD.Model.Facturation;
-using MyCareNet.Client.MYCN4WD.Model.Téléchargement;
-using MyCareNet.Client.MYCN4WD.Model.Historique;
+using static MyCareNet.Client.MYCN4WD.Model.Assurabilité;
+using static MyCareNet.Client.MYCN4WD.Model.Echo;
+using static MyCareNet.Client.MYCN4WD.Model.Documents;
+using static MyCareNet.Client.MYCN4WD.Model.Facturation;
+using static MyCareNet.Client.MYCN4WD.Model.Téléchargement;
+using static MyCareNet.Client.MYCN4WD.Model.Historique;
 
 namespace MYCN4WD_SocketClient
 {

@@ -4,12 +4,12 @@ using System.Net.Sockets;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
-using MyCareNet.Client.MYCN4WD.Model.Assurabilité;
-using MyCareNet.Client.MYCN4WD.Model.Echo;
-using MyCareNet.Client.MYCN4WD.Model.Documents;
-using MyCareNet.Client.MYCN4WD.Model.Facturation;
-using MyCareNet.Client.MYCN4WD.Model.Téléchargement;
-using MyCareNet.Client.MYCN4WD.Model.Historique;
+using static MyCareNet.Client.MYCN4WD.Model.Assurabilité;
+using static MyCareNet.Client.MYCN4WD.Model.Echo;
+using static MyCareNet.Client.MYCN4WD.Model.Documents;
+using static MyCareNet.Client.MYCN4WD.Model.Facturation;
+using static MyCareNet.Client.MYCN4WD.Model.Téléchargement;
+using static MyCareNet.Client.MYCN4WD.Model.Historique;
 using System.Diagnostics;
 using System.Reflection;
 
