@@ -74,7 +74,11 @@ namespace MYCN4WD_SocketClient {
 
             /* Receive the response from the remote device */
             Console.WriteLine(" >> Waiting response stream from MYCN4WD Server ...");
-            int bytesRec = sender.Receive(bytes);
+            // the server sends its whole answer, then shuts the socket down: read until then
+            int bytesRec = 0, received;
+            while ((received = sender.Receive(bytes, bytesRec, bytes.Length - bytesRec, SocketFlags.None)) > 0) {
+                bytesRec += received;
+            }
             Console.WriteLine(" >> Response stream received from MYCN4WD Server !");
 
             return bytes;
@@ -110,6 +114,15 @@ namespace MYCN4WD_SocketClient {
                 serverProcess = new Process();
                 serverProcess.StartInfo = processInfo;
                 serverProcess.Start();
+
+                // wait, a few seconds at most, until the new server answers the same ping
+                for (int i = 0; i < 50 && response != "pong"; i++) {
+                    System.Threading.Thread.Sleep(100);
+                    result = sendToServer(toSend);
+                    if (result.Length > 0) {
+                        response = result.Deserialize<String>();
+                    }
+                }
 
                 // start event (stop the socket server)
                 AppDomain.CurrentDomain.ProcessExit += new EventHandler(OnProcessExit);
