@@ -171,7 +171,7 @@ namespace BackEnd.Tests
         [Fact]
         public void Download_BringsALargeDocumentBackWhole()
         {
-            string path = WriteFile(1000000);
+            string path = WriteFile(5000000);
 
             var answer = Download(SendDocument(path).NuméroAudit);
 

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
@@ -21,8 +23,41 @@ namespace MYCN4WD_SocketClient {
 
             MemoryStream memStream = new MemoryStream(toDeserialize);
             BinaryFormatter binForm = new BinaryFormatter();
+            binForm.Binder = new AllowedTypeBinder(typeof(T));
 
             return (T)binForm.Deserialize(memStream);
+        }
+
+        /* Only lets the expected type, and the types its serialized fields hold, be deserialized */
+        private sealed class AllowedTypeBinder : SerializationBinder {
+
+            private readonly Dictionary<string, Type> allowedTypes = new Dictionary<string, Type>();
+
+            public AllowedTypeBinder(Type allowedType) {
+                Allow(allowedType);
+            }
+
+            private void Allow(Type type) {
+                if (type == null || allowedTypes.ContainsKey(type.FullName)) {
+                    return;
+                }
+                allowedTypes.Add(type.FullName, type);
+                Allow(type.GetElementType());
+                Allow(type.BaseType);
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+                    if (!field.IsNotSerialized) {
+                        Allow(field.FieldType);
+                    }
+                }
+            }
+
+            public override Type BindToType(string assemblyName, string typeName) {
+                Type type;
+                if (allowedTypes.TryGetValue(typeName, out type)) {
+                    return type;
+                }
+                throw new SerializationException("Type not allowed: " + typeName);
+            }
         }
 
         public static byte[] Serialize<T>(this T toSerialize) {
@@ -56,6 +91,7 @@ namespace MYCN4WD_SocketClient {
                 // If connection refuse (or other exception raised up) --> drop Execption & Client disconnected ...
                 Console.WriteLine(e.ToString());
                 Console.WriteLine(" >> MYCN4WD Client disconnected ...");
+                sender.Close();
                 return new byte[0];
             }
 
@@ -75,13 +111,15 @@ namespace MYCN4WD_SocketClient {
             /* Receive the response from the remote device */
             Console.WriteLine(" >> Waiting response stream from MYCN4WD Server ...");
             // the server sends its whole answer, then shuts the socket down: read until then
-            int bytesRec = 0, received;
-            while ((received = sender.Receive(bytes, bytesRec, bytes.Length - bytesRec, SocketFlags.None)) > 0) {
-                bytesRec += received;
+            MemoryStream response = new MemoryStream();
+            int received;
+            while ((received = sender.Receive(bytes)) > 0) {
+                response.Write(bytes, 0, received);
             }
+            sender.Close();
             Console.WriteLine(" >> Response stream received from MYCN4WD Server !");
 
-            return bytes;
+            return response.ToArray();
 
         }
 
