@@ -1,8 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using MyCareNet.Client.MYCN4WD.Model;
 using MYCN4WD_SocketClient;
 using Xunit;
@@ -216,6 +218,48 @@ namespace BackEnd.Tests
 
             Assert.False(SocketClient.serverProcess.HasExited);
             Assert.Equal("next", MYCN4WD_Socket.ExecuterEchoSync("next", Login, Pass, AdrXKMS2, AdrAsync).Réponse);
+        }
+
+        static Socket Connect()
+        {
+            Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            socket.ReceiveTimeout = 5000;
+            socket.Connect(IPAddress.Loopback, 11000);
+            return socket;
+        }
+
+        [Fact]
+        public void ACallInPieces_IsAnswered()
+        {
+            byte[] ping = new[] { "ping" }.Serialize(), answer = new byte[1024];
+            using (Socket socket = Connect())
+            {
+                socket.Send(ping, 0, 10, SocketFlags.None);
+                Thread.Sleep(200);
+                socket.Send(ping, 10, ping.Length - 10, SocketFlags.None);
+                socket.Receive(answer);
+            }
+
+            Assert.Equal("pong", answer.Deserialize<string>());
+        }
+
+        [Fact]
+        public void FailedCallsAndResets_CloseTheConnectionAndTheServerServesTheNextCall()
+        {
+            Process serverProcess = SocketClient.serverProcess;
+            using (Socket socket = Connect())
+            {
+                socket.Send(new[] { "ExecuterEchoSync", "too few arguments" }.Serialize());
+                Assert.Equal(0, socket.Receive(new byte[16]));
+            }
+            using (Socket socket = Connect())
+            {
+                socket.LingerState = new LingerOption(true, 0);
+            }
+
+            Assert.Equal("next", MYCN4WD_Socket.ExecuterEchoSync("next", Login, Pass, AdrXKMS2, AdrAsync).Réponse);
+            Assert.Same(serverProcess, SocketClient.serverProcess);
+            Assert.False(serverProcess.HasExited);
         }
     }
 }

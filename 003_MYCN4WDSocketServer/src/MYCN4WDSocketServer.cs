@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 using System.Net;
 using System.Net.Sockets;
@@ -40,6 +41,9 @@ namespace MYCN4WD_SocketServer
 
                 Console.WriteLine(" >> Accept connection from MYCN4WD client");
 
+                // the request may come in several pieces: they are put together here
+                MemoryStream request = new MemoryStream();
+
                 while (true)
                 {
                     try
@@ -57,6 +61,7 @@ namespace MYCN4WD_SocketServer
                                 client.Close();
                                 break;
                             }
+                            request.Write(data, 0, bytesReceived);
                         }
                         catch (ArgumentOutOfRangeException e)
                         {
@@ -72,7 +77,7 @@ namespace MYCN4WD_SocketServer
                             string[] params2 = new string[1];
                             try
                             {
-                                params2 = data.Deserialize<string[]>();
+                                params2 = request.ToArray().Deserialize<string[]>();
                             }
                             catch (Exception e)
                             {
@@ -87,7 +92,7 @@ namespace MYCN4WD_SocketServer
                                  * call it with retrieved arguments */
                                 Console.WriteLine(" >> Ask " + params2[0] + " response to MYCN4WD server");
 
-                                var called_result = new byte[4096000];
+                                var called_result = new byte[0];
 
                                 for (int i = 0; i < params2.Length; i++)
                                 {
@@ -171,13 +176,19 @@ namespace MYCN4WD_SocketServer
                         catch (Exception e)
                         {
                             Console.WriteLine(e.ToString());
+                            // no answer will come: close the connection, so that the client does not wait for it
+                            if (client.Connected)
+                                client.Shutdown(SocketShutdown.Both);
+                            client.Close();
+                            break;
                         }
                     }
                     catch (Exception ex)
                     {
                         Console.WriteLine(ex.ToString());
                         Console.WriteLine(" >> MYCN4WD Client disconnected ...");
-                        client.Shutdown(SocketShutdown.Both);
+                        if (client.Connected)
+                            client.Shutdown(SocketShutdown.Both);
                         client.Close();
                         break;
                     }
