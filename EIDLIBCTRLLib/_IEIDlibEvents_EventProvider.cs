@@ -12,14 +12,8 @@ namespace EIDLIBCTRLLib
 	{
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
-			// Guid(byte[]) reads the first three fields little-endian, so these bytes give the
-			// _IEIDlibEvents IID shown above.
-			Guid IID_Event = new Guid(new byte[] {
-				0x79,0x13,0x27,0x23,0x95,0x51,0x84,0x43,
-				0x98,0xda,0xf5,0x49,0x60,0xda,0x8a,0x84});
-			m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out tmp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+			Guid IID_Event = typeof(_IEIDlibEvents).GUID;
+			m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
