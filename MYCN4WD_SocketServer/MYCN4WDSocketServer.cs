@@ -16,13 +16,13 @@ namespace MYCN4WD_SocketServer
             // use local m/c IP address, and use the same in the client
 
             /* Initializes the Listener */
-            Socket myList = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            Socket listener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
             try
             {
                 /* Start Listeneting at the specified port */
-                myList.Bind(localEndPoint);
-                myList.Listen(10);
+                listener.Bind(localEndPoint);
+                listener.Listen(10);
 
                 Console.WriteLine(" >> MYCN4WD Server Started !");
             }
@@ -37,7 +37,7 @@ namespace MYCN4WD_SocketServer
             {
                 Console.WriteLine(" >> MYCN4WD Server waiting for client request ...");
 
-                Socket client = myList.Accept();
+                Socket client = listener.Accept();
 
                 Console.WriteLine(" >> Accept connection from MYCN4WD client");
 
@@ -106,58 +106,47 @@ namespace MYCN4WD_SocketServer
                                         break;
 
                                     case "ExecuterEchoSync":
-                                        var test1 = MyCareNet.Client.MYCN4WD.Model.Echo.ExecuterEchoSync(params2[1], params2[2], params2[3], params2[4], params2[5]);
-                                        called_result = test1.Serialize<MyCareNet.Client.MYCN4WD.Model.Echo.RetourEcho>();
+                                        called_result = MyCareNet.Client.MYCN4WD.Model.Echo.ExecuterEchoSync(params2[1], params2[2], params2[3], params2[4], params2[5]).Serialize<MyCareNet.Client.MYCN4WD.Model.Echo.RetourEcho>();
                                         break;
 
                                     case "ExecuterEchoASync":
-                                        var test2 = MyCareNet.Client.MYCN4WD.Model.Echo.ExecuterEchoASync(params2[1], params2[2], params2[3], params2[4], params2[5]);
-                                        called_result = test2.Serialize<MyCareNet.Client.MYCN4WD.Model.Echo.RetourEcho>();
+                                        called_result = MyCareNet.Client.MYCN4WD.Model.Echo.ExecuterEchoASync(params2[1], params2[2], params2[3], params2[4], params2[5]).Serialize<MyCareNet.Client.MYCN4WD.Model.Echo.RetourEcho>();
                                         break;
 
                                     case "ExecuterDemandeAssurabilitéSync":
-                                        var test3 = MyCareNet.Client.MYCN4WD.Model.Assurabilité.ExecuterDemandeAssurabilitéSync(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11], params2[12], params2[13], params2[14], Convert.ToDateTime(params2[15]), Convert.ToDateTime(params2[16]), params2[17], params2[18], params2[19], Convert.ToBoolean(params2[20]));
-                                        called_result = test3.Serialize<MyCareNet.Client.MYCN4WD.Model.Assurabilité.RetourAssurabilité>();
+                                        called_result = MyCareNet.Client.MYCN4WD.Model.Assurabilité.ExecuterDemandeAssurabilitéSync(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11], params2[12], params2[13], params2[14], Convert.ToDateTime(params2[15]), Convert.ToDateTime(params2[16]), params2[17], params2[18], params2[19], Convert.ToBoolean(params2[20])).Serialize<MyCareNet.Client.MYCN4WD.Model.Assurabilité.RetourAssurabilité>();
                                         break;
 
                                     case "ExecuterDemandeAssurabilitéASync":
-                                        var test4 = MyCareNet.Client.MYCN4WD.Model.Assurabilité.ExecuterDemandeAssurabilitéASync(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11], params2[12], params2[13], params2[14], Convert.ToDateTime(params2[15]), Convert.ToDateTime(params2[16]), params2[17], params2[18], params2[19], Convert.ToBoolean(params2[20]));
-                                        called_result = test4.Serialize<MyCareNet.Client.MYCN4WD.Model.Assurabilité.RetourAssurabilité>();
+                                        called_result = MyCareNet.Client.MYCN4WD.Model.Assurabilité.ExecuterDemandeAssurabilitéASync(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11], params2[12], params2[13], params2[14], Convert.ToDateTime(params2[15]), Convert.ToDateTime(params2[16]), params2[17], params2[18], params2[19], Convert.ToBoolean(params2[20])).Serialize<MyCareNet.Client.MYCN4WD.Model.Assurabilité.RetourAssurabilité>();
                                         break;
 
                                     case "ExecuterEnvoiDocumentASync":
-                                        var test5 = MyCareNet.Client.MYCN4WD.Model.Documents.ExecuterEnvoiDocumentASync(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11], params2[12], params2[13], Convert.ToBoolean(params2[14]));
-                                        called_result = test5.Serialize<MyCareNet.Client.MYCN4WD.Model.Documents.RetourDocument>();
+                                        called_result = MyCareNet.Client.MYCN4WD.Model.Documents.ExecuterEnvoiDocumentASync(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11], params2[12], params2[13], Convert.ToBoolean(params2[14])).Serialize<MyCareNet.Client.MYCN4WD.Model.Documents.RetourDocument>();
                                         break;
 
                                     case "ExecuterEnvoiFactureASync":
-                                        var test6 = MyCareNet.Client.MYCN4WD.Model.Facturation.ExecuterEnvoiFactureASync(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11], params2[12], params2[13], Convert.ToBoolean(params2[14]));
-                                        called_result = test6.Serialize<MyCareNet.Client.MYCN4WD.Model.Facturation.RetourFacturation>();
+                                        called_result = MyCareNet.Client.MYCN4WD.Model.Facturation.ExecuterEnvoiFactureASync(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11], params2[12], params2[13], Convert.ToBoolean(params2[14])).Serialize<MyCareNet.Client.MYCN4WD.Model.Facturation.RetourFacturation>();
                                         break;
 
                                     case "ListeDocumentsTéléchargeables":
-                                        var test7 = MyCareNet.Client.MYCN4WD.Model.Téléchargement.ListeDocumentsTéléchargeables(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11]);
-                                        called_result = test7.Serialize<MyCareNet.Client.MYCN4WD.Model.Téléchargement.RetourListeTéléchargement>();
+                                        called_result = MyCareNet.Client.MYCN4WD.Model.Téléchargement.ListeDocumentsTéléchargeables(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11]).Serialize<MyCareNet.Client.MYCN4WD.Model.Téléchargement.RetourListeTéléchargement>();
                                         break;
 
                                     case "VérifierStatutDocument":
-                                        var test8 = MyCareNet.Client.MYCN4WD.Model.Téléchargement.VérifierStatutDocument(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11], params2[12]);
-                                        called_result = test8.Serialize<MyCareNet.Client.MYCN4WD.Model.Téléchargement.RetourStatutDuFicher>();
+                                        called_result = MyCareNet.Client.MYCN4WD.Model.Téléchargement.VérifierStatutDocument(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11], params2[12]).Serialize<MyCareNet.Client.MYCN4WD.Model.Téléchargement.RetourStatutDuFicher>();
                                         break;
 
                                     case "ListeDocumentsEtStatutsAsync":
-                                        var test9 = MyCareNet.Client.MYCN4WD.Model.Historique.ListeDocumentsEtStatutsAsync(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11]);
-                                        called_result = test9.Serialize<MyCareNet.Client.MYCN4WD.Model.Historique.RetourHistorique>();
+                                        called_result = MyCareNet.Client.MYCN4WD.Model.Historique.ListeDocumentsEtStatutsAsync(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11]).Serialize<MyCareNet.Client.MYCN4WD.Model.Historique.RetourHistorique>();
                                         break;
 
                                     case "TelechargerDocumentAsync":
-                                        var test10 = MyCareNet.Client.MYCN4WD.Model.Téléchargement.TelechargerDocumentAsync(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11], params2[12]);
-                                        called_result = test10.Serialize<MyCareNet.Client.MYCN4WD.Model.Téléchargement.RetourTéléchargement>();
+                                        called_result = MyCareNet.Client.MYCN4WD.Model.Téléchargement.TelechargerDocumentAsync(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11], params2[12]).Serialize<MyCareNet.Client.MYCN4WD.Model.Téléchargement.RetourTéléchargement>();
                                         break;
 
                                     case "TelechargerDocumentFlatAsync":
-                                        var test11 = MyCareNet.Client.MYCN4WD.Model.Téléchargement.TelechargerDocumentFlatAsync(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11], params2[12]);
-                                        called_result = test11.Serialize<MyCareNet.Client.MYCN4WD.Model.Téléchargement.RetourTéléchargement>();
+                                        called_result = MyCareNet.Client.MYCN4WD.Model.Téléchargement.TelechargerDocumentFlatAsync(params2[1], params2[2], params2[3], params2[4], params2[5], params2[6], params2[7], params2[8], params2[9], params2[10], params2[11], params2[12]).Serialize<MyCareNet.Client.MYCN4WD.Model.Téléchargement.RetourTéléchargement>();
                                         break;
                                 }
 
